@@ -12,6 +12,7 @@ namespace UnityEngine
 		public static List<GameObject> objects = new List<GameObject> ();
 		public static List<string> log = new List<string> ();
 		public static List<string> draws = new List<string> ();
+		public static Dictionary<string, Action> levels = new Dictionary<string, Action> ();
 		internal static bool clickUsed;
 
 		class Routine
@@ -21,6 +22,99 @@ namespace UnityEngine
 		}
 
 		static List<Routine> routines = new List<Routine> ();
+		static Dictionary<(Type, string), MethodInfo[]> methods = new Dictionary<(Type, string), MethodInfo[]> ();
+
+		// Replaces the current scene with the level that levels holds under that name.
+		public static void Load (string level)
+		{
+			objects.Clear ();
+			routines.Clear ();
+			Application.levelToLoad = null;
+			levels[level] ();
+		}
+
+		public static bool quit { get { return Application.quitting; } }
+
+		// The mouse in pixels from the top left, as the GUI's rects are.
+		public static void Mouse (float x, float y, bool held)
+		{
+			Input.mousePosition = new Vector3 (x, Screen.height - y, 0);
+			Input.held = held;
+		}
+
+		public static void Key (KeyCode key, bool held)
+		{
+			if (held)
+				Input.keys.Add (key);
+			else
+				Input.keys.Remove (key);
+		}
+
+		// One frame of 0.02 s, scaled by Time.timeScale.
+		public static void Frame ()
+		{
+			Time.deltaTime = 0.02f * Time.timeScale;
+			Time.time += Time.deltaTime;
+			for (int i = 0; i < objects.Count; i++)
+				foreach (Component c in objects[i].components.ToArray ())
+					if (c is MonoBehaviour && !((MonoBehaviour)c).started) {
+						((MonoBehaviour)c).started = true;
+						Call (c, "Start", null);
+					}
+			foreach (GameObject g in objects) {
+				Rigidbody body = g.rigidbody;
+				if (body == null || body.isKinematic)
+					continue;
+				if (body.useGravity)
+					body.velocity.y -= 9.81f * Time.deltaTime;
+				g.transform.position = g.transform.position + body.velocity * Time.deltaTime;
+			}
+			if (Input.GetMouseButtonDown (0)) {
+				Input.pressPosition = Input.mousePosition;
+				MouseDown ();
+			}
+			Each ("Update");
+			foreach (Routine r in routines.ToArray ())
+				if (Time.time >= r.resumeAt)
+					Resume (r);
+			draws.Clear ();
+			clickUsed = false;
+			for (int i = 0; i < objects.Count; i++)
+				foreach (Component c in objects[i].components.ToArray ()) {
+					GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3 (1, 1, 1));
+					Call (c, "OnGUI", null);
+				}
+			if (Application.levelToLoad != null)
+				Load (Application.levelToLoad);
+			Input.wasHeld = Input.held;
+			Input.lastKeys = new HashSet<KeyCode> (Input.keys);
+		}
+
+		// OnMouseDown goes to the nearest object whose sphere the ray from the main camera through the mouse passes through.
+		static void MouseDown ()
+		{
+			if (Camera.main == null)
+				return;
+			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
+			GameObject nearest = null;
+			float best = float.MaxValue, distance;
+			foreach (GameObject g in objects) {
+				SphereCollider sphere = g.GetComponent<SphereCollider> ();
+				if (sphere != null && sphere.Hit (ray, out distance) && distance < best) {
+					best = distance;
+					nearest = g;
+				}
+			}
+			if (nearest != null)
+				nearest.SendMessage ("OnMouseDown");
+		}
+
+		static void Each (string method)
+		{
+			for (int i = 0; i < objects.Count; i++)
+				foreach (Component c in objects[i].components.ToArray ())
+					Call (c, method, null);
+		}
 
 		// Each line starts with Time.time, and goes to standard output.
 		public static void Log (object message)
@@ -33,14 +127,15 @@ namespace UnityEngine
 		// Calls every method of that name on a script, with the value where it takes one.
 		internal static bool Call (Component c, string method, object value)
 		{
-			bool received = false;
-			if (c is MonoBehaviour)
-				foreach (MethodInfo m in c.GetType ().GetMethods (BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance))
-					if (m.Name == method && m.GetParameters ().Length <= 1) {
-						m.Invoke (c, m.GetParameters ().Length == 0 ? null : new object[] { value });
-						received = true;
-					}
-			return received;
+			if (!(c is MonoBehaviour))
+				return false;
+			MethodInfo[] found;
+			if (!methods.TryGetValue ((c.GetType (), method), out found))
+				methods[(c.GetType (), method)] = found = Array.FindAll (c.GetType ().GetMethods (BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance),
+					m => m.Name == method && m.GetParameters ().Length <= 1);
+			foreach (MethodInfo m in found)
+				m.Invoke (c, m.GetParameters ().Length == 0 ? null : new object[] { value });
+			return found.Length > 0;
 		}
 
 		// Runs up to the first yield at once; after WaitForSeconds(s) it resumes once Time.time has moved on by s.
