@@ -61,14 +61,14 @@ public class Menu : MonoBehaviour
 
 	
 	/// <summary>
-	/// Music starts only when the "soundOff" preference is 0; a missing key reads as 0, so a first
+	/// Music starts only when the "musicOff" preference is 0; a missing key reads as 0, so a first
 	/// run plays. The "admob_banner" and "admob_inter" objects must exist in the scene, or Find
 	/// returns null and the call throws.
 	/// </summary>
 	public virtual void  Start ()
 	{
 		
-		if (PlayerPrefs.GetInt ("soundOff") == 0) {
+		if (PlayerPrefs.GetInt ("musicOff") == 0) {
 			audio.loop = true;
 			audio.Play ();	
 		}

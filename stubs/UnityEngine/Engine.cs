@@ -24,6 +24,23 @@ namespace UnityEngine
 		static List<Routine> routines = new List<Routine> ();
 		static Dictionary<(Type, string), MethodInfo[]> methods = new Dictionary<(Type, string), MethodInfo[]> ();
 
+		// A fresh run, for tests: no scene, preferences, time, input or log.
+		public static void Reset ()
+		{
+			objects.Clear ();
+			routines.Clear ();
+			log.Clear ();
+			draws.Clear ();
+			PlayerPrefs.ints.Clear ();
+			Time.time = 0;
+			Time.timeScale = 1;
+			Input.held = Input.wasHeld = false;
+			Input.keys.Clear ();
+			Input.lastKeys.Clear ();
+			Application.levelToLoad = null;
+			Application.quitting = false;
+		}
+
 		// Replaces the current scene with the level that levels holds under that name.
 		public static void Load (string level)
 		{
