@@ -32,7 +32,8 @@ public static class Program
 		for (int n = 1; n <= 5; n++) {
 			GameObject ball = Prefab ("ballPre" + n);
 			Art (ball.AddComponent<BallMove> ());
-			ball.AddComponent<Rigidbody> ();
+			// A ball rests on the floor until BallMove turns its gravity on in a throw.
+			ball.AddComponent<Rigidbody> ().useGravity = false;
 			ball.AddComponent<AudioSource> ();
 			ball.AddComponent<Renderer> ();
 			ball.AddComponent<SphereCollider> ().radius = 0.25f;
@@ -104,6 +105,7 @@ public static class Program
 		GameObject basket = new GameObject ("Basket");
 		basket.tag = "Basket";
 		basket.AddComponent<Animation> ();
+		basket.AddComponent<Basket> ();
 		new GameObject ("Hitt").AddComponent<Collider> ();
 		new GameObject ("HoopBack").AddComponent<Collider> ();
 		Art (new GameObject ("Texturess").AddComponent<Texturess> ());

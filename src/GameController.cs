@@ -321,7 +321,7 @@ public class GameController : MonoBehaviour
 
 				if (GUI.Button (new Rect (220,790,403,92), "", contBtn)) 
 				{
-					if(PlayerPrefs.GetInt("mute") == 0)
+					if(PlayerPrefs.GetInt("musicOff") == 0)
 					audio.Play();
 
 					// These checks run in order in one press, and each raises the target to the
@@ -570,8 +570,8 @@ public class GameController : MonoBehaviour
 				
 				if (GUI.Button (new Rect (230,730,403,92), "", resumeBtn)) 
 				{
-					// Resume checks the "mute" key, while Start checks "musicOff".
-					if(PlayerPrefs.GetInt("mute") == 0)
+					// Resume checks "musicOff", as Start does.
+					if(PlayerPrefs.GetInt("musicOff") == 0)
 					audio.Play();
 					isgp = false;
 					Time.timeScale = 1;

@@ -15,6 +15,35 @@ static class Game
 		Program.Start ();
 	}
 
+	// From the menu to the stage of that mode, unlocked; the stage starts in the frame after the load.
+	public static void Stage (int mode, params (string key, int value)[] prefs)
+	{
+		Start (prefs);
+		PlayerPrefs.SetInt ("mode" + mode, 1);
+		Run ("click 298 622");
+		for (int i = 1; i < mode; i++)
+			Run ("click 726 556");
+		Run ("click 408 987", "wait 0.02");
+	}
+
+	// Baskets of 3 until the score reaches the target.
+	public static void Score (int target)
+	{
+		while (GameController.score < target)
+			Run ("trigger ball1 Hitt");
+	}
+
+	// Wins every round of the chain, continuing after each, up to the stage's end screen.
+	public static void Complete ()
+	{
+		foreach (int target in new[] { 45, 80, 125, 170, 220, 250, 300, 340, 370, 400, 440 }) {
+			Score (target);
+			Run ("wait 40");
+			if (target != 440)
+				Run ("click 421 836");
+		}
+	}
+
 	public static void Run (params string[] commands)
 	{
 		foreach (string command in commands)

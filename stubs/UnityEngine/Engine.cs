@@ -24,20 +24,16 @@ namespace UnityEngine
 		static List<Routine> routines = new List<Routine> ();
 		static Dictionary<(Type, string), MethodInfo[]> methods = new Dictionary<(Type, string), MethodInfo[]> ();
 
-		// A fresh run, for tests: no scene, preferences, time, input or log.
+		// A fresh run, for tests, before the first level loads: no preferences, time, input or log.
 		public static void Reset ()
 		{
-			objects.Clear ();
-			routines.Clear ();
 			log.Clear ();
-			draws.Clear ();
 			PlayerPrefs.ints.Clear ();
 			Time.time = 0;
 			Time.timeScale = 1;
 			Input.held = Input.wasHeld = false;
 			Input.keys.Clear ();
 			Input.lastKeys.Clear ();
-			Application.levelToLoad = null;
 			Application.quitting = false;
 		}
 
@@ -96,11 +92,7 @@ namespace UnityEngine
 					Resume (r);
 			draws.Clear ();
 			clickUsed = false;
-			for (int i = 0; i < objects.Count; i++)
-				foreach (Component c in objects[i].components.ToArray ()) {
-					GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3 (1, 1, 1));
-					Call (c, "OnGUI", null);
-				}
+			Each ("OnGUI");
 			if (Application.levelToLoad != null)
 				Load (Application.levelToLoad);
 			Input.wasHeld = Input.held;
@@ -126,11 +118,14 @@ namespace UnityEngine
 				nearest.SendMessage ("OnMouseDown");
 		}
 
+		// Every script of the scene, in the order the objects were made; each starts from the identity GUI matrix.
 		static void Each (string method)
 		{
 			for (int i = 0; i < objects.Count; i++)
-				foreach (Component c in objects[i].components.ToArray ())
+				foreach (Component c in objects[i].components.ToArray ()) {
+					GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, new Vector3 (1, 1, 1));
 					Call (c, method, null);
+				}
 		}
 
 		// Each line starts with Time.time, and goes to standard output.
