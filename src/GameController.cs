@@ -265,7 +265,7 @@ public class GameController : MonoBehaviour
 		
 		GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1));
 
-		GUI.DrawTexture(new Rect(0,0,640,1024),bg);
+		GUI.DrawTexture(new Rect(0,0,800,1280),bg);
 		
 		// The score panel shows only while no pause, game-over or win screen is up.
 		if(isgp == false && isgo == false && isWin == false)
@@ -484,35 +484,36 @@ public class GameController : MonoBehaviour
 				GUI.DrawTexture(new Rect(0,0,800,1280), endLVL);
 				if (GUI.Button (new Rect (220,790,403,92), "", contLBtn)) 
 				{
-					// Unlocks the next stage and selects it, then reloads the scene so Start
-					// spawns that stage. At 6 no branch matches and the same stage reloads.
-					if(PlayerPrefs.GetInt("levelUnlocked") == 1)
+					// Unlocks the stage after the one just completed ("mode") and selects it, then
+					// reloads the scene so Start spawns that stage; "levelUnlocked" only ever rises.
+					// At 6 no branch matches and the same stage reloads.
+					if(PlayerPrefs.GetInt("mode") == 1)
 					{	
-						PlayerPrefs.SetInt("levelUnlocked", 2);
+						if(PlayerPrefs.GetInt("levelUnlocked") < 2) PlayerPrefs.SetInt("levelUnlocked", 2);
 						PlayerPrefs.SetInt("mode2", 1);
 						PlayerPrefs.SetInt("mode", 2);
 					}
-					else if(PlayerPrefs.GetInt("levelUnlocked") == 2)
+					else if(PlayerPrefs.GetInt("mode") == 2)
 					{
-						PlayerPrefs.SetInt("levelUnlocked", 3);
+						if(PlayerPrefs.GetInt("levelUnlocked") < 3) PlayerPrefs.SetInt("levelUnlocked", 3);
 						PlayerPrefs.SetInt("mode3", 1);
 						PlayerPrefs.SetInt("mode", 3);
 					}
-					else if(PlayerPrefs.GetInt("levelUnlocked") == 3)
+					else if(PlayerPrefs.GetInt("mode") == 3)
 					{
-						PlayerPrefs.SetInt("levelUnlocked", 4);
+						if(PlayerPrefs.GetInt("levelUnlocked") < 4) PlayerPrefs.SetInt("levelUnlocked", 4);
 						PlayerPrefs.SetInt("mode4", 1);
 						PlayerPrefs.SetInt("mode", 4);
 					}
-					else if(PlayerPrefs.GetInt("levelUnlocked") == 4)
+					else if(PlayerPrefs.GetInt("mode") == 4)
 					{
-						PlayerPrefs.SetInt("levelUnlocked", 5);
+						if(PlayerPrefs.GetInt("levelUnlocked") < 5) PlayerPrefs.SetInt("levelUnlocked", 5);
 						PlayerPrefs.SetInt("mode5", 1);
 						PlayerPrefs.SetInt("mode", 5);
 					}
-					else if(PlayerPrefs.GetInt("levelUnlocked") == 5)
+					else if(PlayerPrefs.GetInt("mode") == 5)
 					{
-						PlayerPrefs.SetInt("levelUnlocked", 6);
+						if(PlayerPrefs.GetInt("levelUnlocked") < 6) PlayerPrefs.SetInt("levelUnlocked", 6);
 						PlayerPrefs.SetInt("mode6", 1);
 						PlayerPrefs.SetInt("mode", 6);
 					}
@@ -606,7 +607,7 @@ public class GameController : MonoBehaviour
 		GameObject.FindWithTag("ball1").transform.position = new Vector3(0.3333004f,-2.70898f,-2.490666f);
 		GameObject.FindWithTag("ball2").transform.position = new Vector3(1.833069f,-2.70898f,-2.490666f);
 		GameObject.FindWithTag("ball3").transform.position = new Vector3(1.32304f,-2.70898f,-2.490666f);
-		GameObject.FindWithTag("ball4").transform.position = new Vector3(0.8367106f,-2.70898f,-2.490666f);
+		GameObject.FindWithTag("ball4").transform.position = new Vector3(0.8254717f,-2.70898f,-2.490666f);
 		if(GameObject.FindWithTag("ball1").rigidbody.velocity != Vector3.zero)GameObject.FindWithTag("ball1").rigidbody.velocity = Vector3.zero;
 		if(GameObject.FindWithTag("ball2").rigidbody.velocity != Vector3.zero)GameObject.FindWithTag("ball2").rigidbody.velocity = Vector3.zero;
 		if(GameObject.FindWithTag("ball3").rigidbody.velocity != Vector3.zero)GameObject.FindWithTag("ball3").rigidbody.velocity = Vector3.zero;

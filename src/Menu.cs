@@ -109,7 +109,7 @@ public class Menu : MonoBehaviour
 		// Each sound or music pair is tested against the value read at that moment, so a click
 		// that flips the value can make the other button of the pair draw in the same pass.
 		if (!isPlay) {
-			if (GUI.Button (new Rect (100, 575, 396, 95), "", playBtn))
+			if (!isQuit && GUI.Button (new Rect (100, 575, 396, 95), "", playBtn))
 				isPlay = true;
 			if (GUI.Button (new Rect (720, 1200, 88, 84), "", likeBtn))
 				Application.OpenURL ("https://play.google.com/store/apps/details?id=com.example.hoopshot");

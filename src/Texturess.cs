@@ -18,10 +18,10 @@ public class Texturess : MonoBehaviour
 	public float resY;
 
 	/// <summary>
-	/// The scale factors are read once, from the screen size when the object is constructed,
-	/// against a 1280x800 base.
+	/// The scale factors are read once, from the screen size when the object starts, against a
+	/// 1280x800 base.
 	/// </summary>
-	public Texturess () {
+	public virtual void Start () {
 		native_width = 1280;
 		native_height = 800;
 		resX = Screen.width/native_width;

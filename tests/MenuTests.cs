@@ -108,5 +108,8 @@ public class MenuTests
 		Assert.False (Game.Drawn ("DrawTexture quitBG"));
 		Game.Run ("key Escape", "click 250 565");
 		Assert.True (Engine.quit);
+		Game.Start ();
+		Game.Run ("key Escape", "click 250 585");
+		Assert.True (Engine.quit);
 	}
 }

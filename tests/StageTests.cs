@@ -174,6 +174,11 @@ public class StageTests
 		Assert.Equal (1, PlayerPrefs.GetInt ("mode2"));
 		Assert.Equal (2, PlayerPrefs.GetInt ("mode"));
 		Assert.NotNull (GameObject.Find ("BG2(Clone)"));
+		Game.Stage (1, ("levelUnlocked", 3), ("mode2", 1), ("mode3", 1));
+		Game.Complete ();
+		Game.Run (Continue, "wait 0.02");
+		Assert.Equal ((3, 0, 2), (PlayerPrefs.GetInt ("levelUnlocked"), PlayerPrefs.GetInt ("mode4"), PlayerPrefs.GetInt ("mode")));
+		Assert.NotNull (GameObject.Find ("BG2(Clone)"));
 	}
 
 	[Fact]
