@@ -51,7 +51,7 @@ public class BallMove : MonoBehaviour
 
 	private bool midFTrig;
 
-	private GameObject BObj;
+	private GameObject basket;
 
 	public AudioClip basketSound;
 
@@ -60,7 +60,7 @@ public class BallMove : MonoBehaviour
 	public virtual void Start()
 	{
 		rigidbody.isKinematic = true;
-		BObj = GameObject.FindWithTag("Basket");
+		basket = GameObject.FindWithTag("Basket");
 	}
 
 	public virtual void OnCollisionEnter(Collision collision)
@@ -78,7 +78,7 @@ public class BallMove : MonoBehaviour
 		{
 			ScoreUpdate();
 			Debug.Log("Score!!");
-			BObj.SendMessage("Anim");
+			basket.SendMessage("Anim");
 			if (PlayerPrefs.GetInt("soundOff") == 0) audio.PlayOneShot(basketSound, 1);
 		}
 	}
@@ -115,7 +115,7 @@ public class BallMove : MonoBehaviour
 					// A throw starts only if the press lasted over 0.03 s and the drag ended
 					// higher than it began; a downward or flat drag leaves the ball where it was
 					// dropped.
-					if (!(endTime - startTime <= 0.03f) && !(endpos - startpos <= 0)) StartCoroutine(addFroce());
+					if (!(endTime - startTime <= 0.03f) && !(endpos - startpos <= 0)) StartCoroutine(addForce());
 				}
 			}
 			if (!isSwipe)
@@ -151,7 +151,7 @@ public class BallMove : MonoBehaviour
 		}
 	}
 
-	public virtual IEnumerator addFroce()
+	public virtual IEnumerator addForce()
 	{
 		ready = false;
 		// Cleared by a backboard hit, so ScoreUpdate gives 3 only for a throw that never touched
