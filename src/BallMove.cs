@@ -115,27 +115,20 @@ public class BallMove : MonoBehaviour
 					// A throw starts only if the press lasted over 0.03 s and the drag ended
 					// higher than it began; a downward or flat drag leaves the ball where it was
 					// dropped.
-					if (!(endTime - startTime <= 0.03f) && !(endpos - startpos <= 0)) StartCoroutine(addForce());
+					if (endTime - startTime > 0.03f && endpos - startpos > 0) StartCoroutine(addForce());
 				}
 			}
 			if (!isSwipe)
 			{
-				float clampedX = Mathf.Clamp(transform.position.x, 0.3496061f, 1.8755f);
-				Vector3 posX = transform.position;
-				posX.x = clampedX;
-				transform.position = posX;
-				float clampedY = Mathf.Clamp(transform.position.y, -2.715f, 5f);
-				Vector3 posY = transform.position;
-				posY.y = clampedY;
-				transform.position = posY;
-				float clampedZ = Mathf.Clamp(transform.position.z, -2.490666f, 50f);
-				Vector3 posZ = transform.position;
-				posZ.z = clampedZ;
-				transform.position = posZ;
+				Vector3 pos = transform.position;
+				pos.x = Mathf.Clamp(pos.x, 0.3496061f, 1.8755f);
+				pos.y = Mathf.Clamp(pos.y, -2.715f, 5f);
+				pos.z = Mathf.Clamp(pos.z, -2.490666f, 50f);
+				transform.position = pos;
 			}
 			// The clamp is skipped during a throw, so z can fall below its limit; that means the
 			// ball came back, and it is parked and made ready again.
-			if (!(transform.position.z >= -2.495666f) && isSwipe)
+			if (transform.position.z < -2.495666f && isSwipe)
 			{
 				Vector3 resetPos = transform.position;
 				resetPos.y = -2.70898f;
@@ -162,7 +155,7 @@ public class BallMove : MonoBehaviour
 		rigidbody.freezeRotation = false;
 		// A hold longer than 0.2 s gives the weaker lift (140 instead of 180); the forward push is
 		// 120 either way.
-		if (!(endTime - startTime <= 0.2f))
+		if (endTime - startTime > 0.2f)
 			rigidbody.AddForce(0, 140, 120);
 		else
 			rigidbody.AddForce(0, 180, 120);
@@ -176,7 +169,7 @@ public class BallMove : MonoBehaviour
 	{
 		ray = Camera.main.ScreenPointToRay(screenPosition);
 		Plane xy = new Plane(Vector3.forward, new Vector3(0, 0, -3));
-		float distance = default(float);
+		float distance;
 		xy.Raycast(ray, out distance);
 		return ray.GetPoint(distance);
 	}
@@ -185,12 +178,10 @@ public class BallMove : MonoBehaviour
 	{
 		ballHit = false;
 		isSwipe = true;
-		Vector3 posY = transform.position;
-		posY.y = -2.70898f;
-		transform.position = posY;
-		Vector3 posZ = transform.position;
-		posZ.z = -2.490666f;
-		transform.position = posZ;
+		Vector3 pos = transform.position;
+		pos.y = -2.70898f;
+		pos.z = -2.490666f;
+		transform.position = pos;
 		rigidbody.velocity = Vector3.zero;
 		rigidbody.angularVelocity = Vector3.zero;
 		rigidbody.useGravity = false;
