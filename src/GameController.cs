@@ -232,17 +232,15 @@ public class GameController : MonoBehaviour
 				{
 					// The step is 0.005 units per frame, not per second, so the hoop's speed
 					// follows the frame rate.
-					float convBy0 = GameObject.Find("hoop_final").transform.position.x - 0.005f;
-					Vector3 convBy = GameObject.Find("hoop_final").transform.position;
-					convBy.x = convBy0;
-					GameObject.Find("hoop_final").transform.position = convBy;
+					Vector3 hoopPos = GameObject.Find("hoop_final").transform.position;
+					hoopPos.x -= 0.005f;
+					GameObject.Find("hoop_final").transform.position = hoopPos;
 				}
 				else if(!moveLeft)
 				{
-					float convBy0 = GameObject.Find("hoop_final").transform.position.x + 0.005f;
-					Vector3 convBy = GameObject.Find("hoop_final").transform.position;
-					convBy.x = convBy0;
-					GameObject.Find("hoop_final").transform.position = convBy;
+					Vector3 hoopPos = GameObject.Find("hoop_final").transform.position;
+					hoopPos.x += 0.005f;
+					GameObject.Find("hoop_final").transform.position = hoopPos;
 
 				}
 				// The hoop bounces between x 0.75 and 1.64, flipping direction once it passes
@@ -597,10 +595,9 @@ public class GameController : MonoBehaviour
 	/// </summary>
 	public void Reposition()
 	{
-			float convBy0 = 1.190253f;
-			Vector3 convBy = GameObject.Find("hoop_final").transform.position;
-			convBy.x = convBy0;
-			GameObject.Find("hoop_final").transform.position = convBy;
+			Vector3 hoopPos = GameObject.Find("hoop_final").transform.position;
+			hoopPos.x = 1.190253f;
+			GameObject.Find("hoop_final").transform.position = hoopPos;
 
 		// Balls are found by the tags set in Start; a missing tag would make FindWithTag return
 		// null here.
