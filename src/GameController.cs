@@ -263,7 +263,7 @@ public class GameController : MonoBehaviour
 		
 		GUI.matrix = Matrix4x4.TRS (new Vector3(0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1));
 
-		GUI.DrawTexture(new Rect(0,0,800,1280),bg);
+		GUI.DrawTexture(new Rect(0,0,native_width,native_height),bg);
 		
 		// The score panel shows only while no pause, game-over or win screen is up.
 		if(isgp == false && isgo == false && isWin == false)
@@ -295,7 +295,7 @@ public class GameController : MonoBehaviour
 		if(isgp == true || isgo == true || isWin == true || levelComplete == true)
 		{
 			
-			GUI.DrawTexture(new Rect(0,0,800,1280), pauseBG);
+			GUI.DrawTexture(new Rect(0,0,native_width,native_height), pauseBG);
 			
 			if(isWin == true)
 			{
@@ -479,7 +479,7 @@ public class GameController : MonoBehaviour
 			// Drawn after the win screen, so the stage-end image covers it.
 			if(levelComplete == true)
 			{
-				GUI.DrawTexture(new Rect(0,0,800,1280), endLVL);
+				GUI.DrawTexture(new Rect(0,0,native_width,native_height), endLVL);
 				if (GUI.Button (new Rect (220,790,403,92), "", contLBtn)) 
 				{
 					// Unlocks the stage after the one just completed ("mode") and selects it, then

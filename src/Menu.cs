@@ -101,7 +101,7 @@ public class Menu : MonoBehaviour
 		GUI.matrix = Matrix4x4.TRS (new Vector3 (0, 0, 0), Quaternion.identity, new Vector3 (rx, ry, 1));
 
 
-		GUI.DrawTexture (new Rect (0, 0, 800, 1280), bg);
+		GUI.DrawTexture (new Rect (0, 0, native_width, native_height), bg);
 		GUI.DrawTexture (new Rect (10, 200, 763, 367), title);
 		GUI.DrawTexture (new Rect (715, 960, 92, 328), title_sound);
 
@@ -134,7 +134,7 @@ public class Menu : MonoBehaviour
 		// Only the branch for the current index i draws; i must stay within the bounds of modes,
 		// or modes[i] throws.
 		if (isPlay) {
-			GUI.DrawTexture(new Rect(0,0,800,1280),modeBG);
+			GUI.DrawTexture(new Rect(0,0,native_width,native_height),modeBG);
 			GUI.DrawTexture(new Rect(50,100,710,126),game_mode);	
 				
 			
