@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Boo.Lang;
 using System.Collections;
 [System.Serializable]
 public class BallMove : MonoBehaviour
