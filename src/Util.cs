@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Enum names are as given; neither enum is referenced in the code shown.
+/// Neither enum is used by the other scripts.
 /// </summary>
 [Serializable]
 public enum ConstraintAxis
